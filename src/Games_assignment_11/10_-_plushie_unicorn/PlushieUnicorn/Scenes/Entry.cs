@@ -1,0 +1,129 @@
+using System.Linq;
+using Otter;
+using TiledSharp;
+using PlushieUnicorn.entities;
+
+namespace PlushieUnicorn.Scenes
+{
+    class Entry : Scene
+    {
+        public TmxMap tmxMap = new TmxMap("assets/gfx/maps/Entry.tmx");
+        public GridCollider grid = null;
+        public const int _w = 720;
+        public const int _h = 480;
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
+        private bool _isUniversalItemsAdded = false;
+        float _pX, _pY;
+
+        public Entry(string fromWhere)
+        {
+            // -- set collision
+            grid = new GridCollider(_w, _h, 32, 32, 2);
+            Add(new Entity(0, 0, null, grid));
+            layerOne.DefaultLayerName = tmxMap.Layers[3].Name;
+            layerTwo.DefaultLayerName = tmxMap.Layers[2].Name;
+            layerThree.DefaultLayerName = tmxMap.Layers[1].Name;
+            layerFour.DefaultLayerName = tmxMap.Layers[0].Name;
+            // -- load tiles from tilemap
+            for (int j = 0; j < tmxMap.Layers.Count; j++)
+            {
+                TmxLayer item = tmxMap.Layers[j];
+                // -- layer name according to tilemap
+                if (item.Name == "Layer 1") layerOne.AddLayer(item.Name, tmxMap.Layers.Count - j);
+                else if (item.Name == "Layer 2") layerTwo.AddLayer(item.Name, tmxMap.Layers.Count - j);
+                else if (item.Name == "Layer 3") layerThree.AddLayer(item.Name, tmxMap.Layers.Count - j);
+                else if (item.Name == "Layer 4") layerFour.AddLayer(item.Name, tmxMap.Layers.Count - j);
+
+                for (int i = 0; i < tmxMap.Width; i++)
+                {
+                    for (int l = 0; l < tmxMap.Height; l++)
+                    {
+                        int num = l * tmxMap.Width + i;
+                        if (item.Name == "Layer 1")
+                        {
+
+                            if (item.Tiles[num].Gid != 0) layerOne.SetTile(i, l, item.Tiles[num].Gid - 1, item.Name);
+
+                            if (item.Tiles[num].Gid != 0)
+                                grid.SetTile(i, l, true);
+
+                        }
+                        else if (item.Name == "Layer 2")
+                    {
+
+                        if (item.Tiles[num].Gid != 0) layerTwo.SetTile(i, l, item.Tiles[num].Gid - 1, item.Name);
+
+                    }
+
+                    else if (item.Name == "Layer 3")
+                    {
+
+                        if (item.Tiles[num].Gid != 0) layerThree.SetTile(i, l, item.Tiles[num].Gid - 1, item.Name);
+
+                    }
+
+                    else
+                    {
+
+                        layerFour.SetTile(i, l, item.Tiles[num].Gid - 1, item.Name);
+
+                    }
+                }
+            }
+            }
+            AddGraphic(layerFour);
+            AddGraphic(layerThree);
+            AddGraphic(layerTwo);
+            AddGraphic(layerOne);
+            if (fromWhere == "fromStairsRoom")
+            {
+                Global.Player = new Player(350, 10);
+                _pX = 350;
+                _pY = 10;
+            }
+            else
+            {
+                Global.Player = new Player(350, 100);
+                _pX = 350;
+                _pY = 100;
+            }
+
+            Add(Global.Player);
+            Global.Player2 = new Player2(_pX, _pY);
+            Add(Global.Player2);
+            if (Global.EntryAmount > 0)
+            {
+                for (int i = 1; i <= Global.EntryAmount; i++)
+                {
+                    int lImpt = Rand.Int(1, 101);
+                        if (lImpt <= 20) Add(new Punicorn(Rand.Int(230, 498), Rand.Int(28, 200), true));
+                        else Add(new Punicorn(Rand.Int(230, 498), Rand.Int(28, 200), false));
+                }
+            }
+            // -- airdrop
+            if (Global.IsEntryRoomAirdrop) Add(new Airdrop(Rand.Int(230, 498), Rand.Int(28, 200)));
+
+        }
+
+        // -- add all basic items inside every scene
+        public override void Update()
+        {
+            base.Update();
+            if(!_isUniversalItemsAdded){
+                _isUniversalItemsAdded = true;
+                Global.AddUnversalSceneElements(Global.GAME.Scene);
+            }
+            // -- tracker
+            Global.RunTracker();
+        }
+
+        public override void Render()
+        {
+            base.Render();
+        }
+
+    }
+}

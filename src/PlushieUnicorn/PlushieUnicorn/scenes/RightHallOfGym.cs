@@ -1,0 +1,158 @@
+using Otter;
+using PlushieUnicorn.entities;
+using TiledSharp;
+ 
+namespace PlushieUnicorn.Scenes
+{
+	class RightHallOfGym : Scene
+	{
+		public const int _w = 720;
+		public const int _h = 480;
+ 
+		private float _pX;
+		private float _pY;
+ 
+		public TmxMap tmxMap = new TmxMap("assets/gfx/maps/RightHallOfGym.tmx");
+		public GridCollider grid = null;
+ 
+		public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
+		public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
+		public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
+		public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
+ 
+		private bool _isUniversalItemsAdded = false;
+ 
+ 
+		public RightHallOfGym(string fromWhere) : base(0, 0)
+		{
+			grid = new GridCollider(_w, _h, 32, 32, 2);
+			Entity gridEntity = new Entity(0, 0, null, grid);
+			Add<Entity>(gridEntity);
+ 
+			layerOne.DefaultLayerName = tmxMap.Layers[3].Name;
+			layerTwo.DefaultLayerName = tmxMap.Layers[2].Name;
+			layerThree.DefaultLayerName = tmxMap.Layers[1].Name;
+			layerFour.DefaultLayerName = tmxMap.Layers[0].Name;
+ 
+			for (int i = 0; i < tmxMap.Layers.Count; i++)
+			{
+				TmxLayer layer = tmxMap.Layers[i];
+ 
+				if (layer.Name == "Layer 1")
+					layerOne.AddLayer(layer.Name, tmxMap.Layers.Count - i);
+				else if (layer.Name == "Layer 2")
+					layerTwo.AddLayer(layer.Name, tmxMap.Layers.Count - i);
+				else if (layer.Name == "Layer 3")
+					layerThree.AddLayer(layer.Name, tmxMap.Layers.Count - i);
+				else if (layer.Name == "Layer 4")
+					layerFour.AddLayer(layer.Name, tmxMap.Layers.Count - i);
+ 
+				for (int x = 0; x < tmxMap.Width; x += 1)
+				{
+					for (int y = 0; y < tmxMap.Height; y += 1)
+					{
+ 
+						int index = (y * tmxMap.Width) + x;
+ 
+						if (layer.Name == "Layer 1")
+						{
+							if (layer.Tiles[index].Gid != 0)
+								layerOne.SetTile(x, y, (layer.Tiles[index].Gid - 1), layer.Name);
+							if (layer.Tiles[index].Gid != 0)
+								grid.SetTile(x, y, true);
+						}
+						else if (layer.Name == "Layer 2")
+						{
+							if (layer.Tiles[index].Gid != 0)
+								layerTwo.SetTile(x, y, (layer.Tiles[index].Gid - 1), layer.Name);
+						}
+						else if (layer.Name == "Layer 3")
+						{
+							if (layer.Tiles[index].Gid != 0)
+								layerThree.SetTile(x, y, (layer.Tiles[index].Gid - 1), layer.Name);
+						}
+						else
+							layerFour.SetTile(x, y, (layer.Tiles[index].Gid - 1), layer.Name);
+					}
+				}
+			}
+ 
+			AddGraphic(layerFour);
+			AddGraphic(layerThree);
+			AddGraphic(layerTwo);
+			AddGraphic(layerOne);
+ 
+			//Paths for player spawns
+			if (fromWhere == "fromRightTopGymDoor")
+			{
+				Global.Player = new Player(210, 75);
+				_pX = 210;
+				_pY = 75;
+			}
+			else if (fromWhere == "fromRightBottomGymDoor")
+			{
+				Global.Player = new Player(210, 400);
+				_pX = 210;
+				_pY = 400;
+			}
+			else if (fromWhere == "fromSittingRoom")
+			{
+				Global.Player = new Player(500, 130);
+				_pX = 500;
+				_pY = 130;
+			}
+			else if (fromWhere == "fromRightHallDown")
+			{
+				Global.Player = new Player(310, 470);
+				_pX = 310;
+				_pY = 470;
+			}
+ 
+			Add<Player>(Global.Player);
+ 
+			Global.Player2 = new Player2(_pX, _pY);
+			Add<Player2>(Global.Player2);
+ 
+			//Punicorns
+			if (Global.RightHallOfGymAmount > 0)
+			{
+				for (int i = 1; i <= Global.RightHallOfGymAmount; i++)
+				{
+					int iL = Rand.Int(1, 101);
+					if (iL <= 20)
+						Add<Punicorn>(new Punicorn(Rand.Int(265, 434), Rand.Int(60, 439), true));
+					else
+						Add<Punicorn>(new Punicorn(Rand.Int(265, 434), Rand.Int(60, 439), false));
+				}
+			}
+ 
+			//Radio
+			if (Global.IsRightHallOfGymRadio)
+				Add<Radio>(new Radio(Rand.Int(265, 434), Rand.Int(60, 439)));
+ 
+			//Airdrop
+			if (Global.IsRightHallOfGymAirdrop)
+				Add<Airdrop>(new Airdrop(Rand.Int(265, 434), Rand.Int(60, 439)));
+ 
+		}
+ 
+		public override void Update()
+		{
+			base.Update();
+ 
+			if (!_isUniversalItemsAdded)
+			{
+				_isUniversalItemsAdded = true;
+				Global.AddUnversalSceneElements(Global.GAME.Scene);
+			}
+ 
+			Global.RunTracker();
+		}
+ 
+		public override void Render()
+		{
+			base.Render();
+		}
+ 
+	}
+}

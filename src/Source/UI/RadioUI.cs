@@ -1,0 +1,41 @@
+using Otter;
+
+namespace PlushieUnicorn.UI
+{
+    class RadioUI : Entity
+    {
+        private Spritemap<string> _spriteMap;
+        public RadioUI()
+        {
+            _spriteMap = new Spritemap<string>("assets/gfx/entities/Radio.png", 45, 50);
+            _spriteMap.Add("Off", new[] { 0, 1 }, 7, 7);
+            _spriteMap.Add("On", new[] { 2, 3 }, 7, 7);
+            _spriteMap.Play("Off", true);
+            _spriteMap.Color = Color.Magenta;
+            _spriteMap.Scale = .5f;
+
+            Graphic = _spriteMap;
+            Layer = 0;
+        }
+
+        public override void Update()
+        {
+            base.Update();
+            X = Scene.CameraX + 20;
+            Y = Scene.CameraY + 20;
+
+            if (Global.IsRadioOn)
+            {
+                ChangeAnimTo("On");
+            }
+        }
+
+        public void ChangeAnimTo(string desiredAnimation)
+        {
+            if (_spriteMap.CurrentAnim != desiredAnimation)
+            {
+                _spriteMap.Play(desiredAnimation, true);
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using Otter;
+
+namespace PlushieUnicorn.UI
+{
+    class Shadowmask : Entity
+    {
+        private Spritemap<string> _spriteMap;
+        public Shadowmask()
+        {
+            _spriteMap = new Spritemap<string>("assets/gfx/maps/Shadowmask.png", 720, 480);
+            _spriteMap.Add("main", new[] { 0 }, 7, 7);
+            _spriteMap.Play("main", true);
+
+            Graphic = _spriteMap;
+            Layer = 0;
+        }
+
+        public override void Update()
+        {
+            base.Update();
+            X = Scene.CameraX;
+            Y = Scene.CameraY;
+        }
+    }
+}

@@ -1,0 +1,228 @@
+using Otter;
+
+
+namespace PlushieUnicorn.UI
+{
+	class StuckMeter : Entity
+	{
+		Spritemap<string> _spriteMap;
+		public StuckMeter(float x, float y)
+		{
+			X = x;
+			Y = y;
+			_spriteMap = new Spritemap<string>("assets/gfx/ui/StuckMeter.png", 300, 30);
+			AddSprites();
+			_spriteMap.Play("0");
+			Graphic = _spriteMap;
+			Layer = -1;
+		}
+		public override void Update()
+		{
+			base.Update();
+			X = Scene.CameraX + 200;
+			Y = Scene.CameraY + 20;
+			if (Global.PlayerStuckValue == 0)   _spriteMap.Play("0"); 
+			if (Global.PlayerStuckValue == 1)   _spriteMap.Play("1");
+			if (Global.PlayerStuckValue == 2)   _spriteMap.Play("2");
+			if (Global.PlayerStuckValue == 3)  _spriteMap.Play("3");
+			if (Global.PlayerStuckValue == 4)    _spriteMap.Play("4"); 
+			if (Global.PlayerStuckValue == 5)   _spriteMap.Play("5");
+			if (Global.PlayerStuckValue == 6)   _spriteMap.Play("6");
+			if (Global.PlayerStuckValue == 7)  _spriteMap.Play("7");
+			if (Global.PlayerStuckValue == 8)    _spriteMap.Play("8"); 
+			if (Global.PlayerStuckValue == 9)   _spriteMap.Play("9");
+			if (Global.PlayerStuckValue == 10)   _spriteMap.Play("10");
+			if (Global.PlayerStuckValue == 11)  _spriteMap.Play("11");
+			if (Global.PlayerStuckValue == 12)    _spriteMap.Play("12"); 
+			if (Global.PlayerStuckValue == 13)   _spriteMap.Play("13");
+			if (Global.PlayerStuckValue == 14)   _spriteMap.Play("14");
+			if (Global.PlayerStuckValue == 15)  _spriteMap.Play("15");
+			if (Global.PlayerStuckValue == 16)    _spriteMap.Play("16"); 
+			if (Global.PlayerStuckValue == 17)   _spriteMap.Play("17");
+			if (Global.PlayerStuckValue == 18)   _spriteMap.Play("18");
+			if (Global.PlayerStuckValue == 19)  _spriteMap.Play("19");
+			if (Global.PlayerStuckValue == 20)    _spriteMap.Play("20"); 
+			if (Global.PlayerStuckValue == 21)   _spriteMap.Play("21");
+			if (Global.PlayerStuckValue == 22)   _spriteMap.Play("22");
+			if (Global.PlayerStuckValue == 23)  _spriteMap.Play("23");
+			if (Global.PlayerStuckValue == 24)    _spriteMap.Play("24"); 
+			if (Global.PlayerStuckValue == 25)   _spriteMap.Play("25");
+			if (Global.PlayerStuckValue == 26)   _spriteMap.Play("26");
+			if (Global.PlayerStuckValue == 27)  _spriteMap.Play("27");
+			if (Global.PlayerStuckValue == 28)    _spriteMap.Play("28"); 
+			if (Global.PlayerStuckValue == 29)   _spriteMap.Play("29");
+			if (Global.PlayerStuckValue == 30)   _spriteMap.Play("30");
+			if (Global.PlayerStuckValue == 31)  _spriteMap.Play("31");
+			if (Global.PlayerStuckValue == 32)    _spriteMap.Play("32"); 
+			if (Global.PlayerStuckValue == 33)   _spriteMap.Play("33");
+			if (Global.PlayerStuckValue == 34)   _spriteMap.Play("34");
+			if (Global.PlayerStuckValue == 35)  _spriteMap.Play("35");
+			if (Global.PlayerStuckValue == 36)    _spriteMap.Play("36"); 
+			if (Global.PlayerStuckValue == 37)   _spriteMap.Play("37");
+			if (Global.PlayerStuckValue == 38)   _spriteMap.Play("38");
+			if (Global.PlayerStuckValue == 39)  _spriteMap.Play("39");
+			if (Global.PlayerStuckValue == 40)    _spriteMap.Play("40"); 
+			if (Global.PlayerStuckValue == 41)   _spriteMap.Play("41");
+			if (Global.PlayerStuckValue == 42)   _spriteMap.Play("42");
+			if (Global.PlayerStuckValue == 43)  _spriteMap.Play("43");
+			if (Global.PlayerStuckValue == 44)    _spriteMap.Play("44"); 
+			if (Global.PlayerStuckValue == 45)   _spriteMap.Play("45");
+			if (Global.PlayerStuckValue == 46)   _spriteMap.Play("46");
+			if (Global.PlayerStuckValue == 47)  _spriteMap.Play("47");
+			if (Global.PlayerStuckValue == 48)    _spriteMap.Play("48"); 
+			if (Global.PlayerStuckValue == 49)   _spriteMap.Play("49");
+			if (Global.PlayerStuckValue == 50)   _spriteMap.Play("50");
+			if (Global.PlayerStuckValue == 51)  _spriteMap.Play("51");
+			if (Global.PlayerStuckValue == 52)    _spriteMap.Play("52"); 
+			if (Global.PlayerStuckValue == 53)   _spriteMap.Play("53");
+			if (Global.PlayerStuckValue == 54)   _spriteMap.Play("54");
+			if (Global.PlayerStuckValue == 55)  _spriteMap.Play("55");
+			if (Global.PlayerStuckValue == 56)    _spriteMap.Play("56"); 
+			if (Global.PlayerStuckValue == 57)   _spriteMap.Play("57");
+			if (Global.PlayerStuckValue == 58)   _spriteMap.Play("58");
+			if (Global.PlayerStuckValue == 59)  _spriteMap.Play("59");
+			if (Global.PlayerStuckValue == 60)    _spriteMap.Play("60"); 
+			if (Global.PlayerStuckValue == 61)   _spriteMap.Play("61");
+			if (Global.PlayerStuckValue == 62)   _spriteMap.Play("62");
+			if (Global.PlayerStuckValue == 63)  _spriteMap.Play("63");
+			if (Global.PlayerStuckValue == 64)    _spriteMap.Play("64"); 
+			if (Global.PlayerStuckValue == 65)   _spriteMap.Play("65");
+			if (Global.PlayerStuckValue == 66)   _spriteMap.Play("66");
+			if (Global.PlayerStuckValue == 67)  _spriteMap.Play("67");
+			if (Global.PlayerStuckValue == 68)    _spriteMap.Play("68"); 
+			if (Global.PlayerStuckValue == 69)   _spriteMap.Play("69");
+			if (Global.PlayerStuckValue == 70)   _spriteMap.Play("70");
+			if (Global.PlayerStuckValue == 71)  _spriteMap.Play("71");
+			if (Global.PlayerStuckValue == 72)    _spriteMap.Play("72"); 
+			if (Global.PlayerStuckValue == 73)   _spriteMap.Play("73");
+			if (Global.PlayerStuckValue == 74)   _spriteMap.Play("74");
+			if (Global.PlayerStuckValue == 75)  _spriteMap.Play("75");
+			if (Global.PlayerStuckValue == 76)    _spriteMap.Play("76"); 
+			if (Global.PlayerStuckValue == 77)   _spriteMap.Play("77");
+			if (Global.PlayerStuckValue == 78)   _spriteMap.Play("78");
+			if (Global.PlayerStuckValue == 79)  _spriteMap.Play("79");
+			if (Global.PlayerStuckValue == 80)    _spriteMap.Play("80"); 
+			if (Global.PlayerStuckValue == 81)   _spriteMap.Play("81");
+			if (Global.PlayerStuckValue == 82)   _spriteMap.Play("82");
+			if (Global.PlayerStuckValue == 83)  _spriteMap.Play("83");
+			if (Global.PlayerStuckValue == 84)    _spriteMap.Play("84"); 
+			if (Global.PlayerStuckValue == 85)   _spriteMap.Play("85");
+			if (Global.PlayerStuckValue == 86)   _spriteMap.Play("86");
+			if (Global.PlayerStuckValue == 87)  _spriteMap.Play("87");
+			if (Global.PlayerStuckValue == 88)    _spriteMap.Play("88"); 
+			if (Global.PlayerStuckValue == 89)   _spriteMap.Play("89");
+			if (Global.PlayerStuckValue == 90)   _spriteMap.Play("90");
+			if (Global.PlayerStuckValue == 91)  _spriteMap.Play("91");
+			if (Global.PlayerStuckValue == 92)    _spriteMap.Play("92"); 
+			if (Global.PlayerStuckValue == 93)   _spriteMap.Play("93");
+			if (Global.PlayerStuckValue == 94)   _spriteMap.Play("94");
+			if (Global.PlayerStuckValue == 95)  _spriteMap.Play("95");
+			if (Global.PlayerStuckValue == 96)    _spriteMap.Play("96"); 
+			if (Global.PlayerStuckValue >= 97) { if(_spriteMap.CurrentAnim!= "97") _spriteMap.Play("97"); }
+
+		}
+
+		private void AddSprites()
+		{
+			_spriteMap.Add("0",new int[] { 0 }, null);
+			_spriteMap.Add("1",new int[] { 1 }, null);
+			_spriteMap.Add("2",new int[] { 2 }, null);
+			_spriteMap.Add("3",new int[] { 3 }, null);
+			_spriteMap.Add("4",new int[] { 4 }, null);
+			_spriteMap.Add("5",new int[] { 5 }, null);
+			_spriteMap.Add("6",new int[] { 6 }, null);
+			_spriteMap.Add("7",new int[] { 7 }, null);
+			_spriteMap.Add("8",new int[] { 8 }, null);
+			_spriteMap.Add("9",new int[] { 9 }, null);
+			_spriteMap.Add("10",new int[] { 10 }, null);
+			_spriteMap.Add("11",new int[] { 11 }, null);
+			_spriteMap.Add("12",new int[] { 12 }, null);
+			_spriteMap.Add("13",new int[] { 13 }, null);
+			_spriteMap.Add("14",new int[] { 14 }, null);
+			_spriteMap.Add("15",new int[] { 15 }, null);
+			_spriteMap.Add("16",new int[] { 16 }, null);
+			_spriteMap.Add("17",new int[] { 17 }, null);
+			_spriteMap.Add("18",new int[] { 18 }, null);
+			_spriteMap.Add("19",new int[] { 19 }, null);
+			_spriteMap.Add("20",new int[] { 20 }, null);
+			_spriteMap.Add("21",new int[] { 21 }, null);
+			_spriteMap.Add("22",new int[] { 22 }, null);
+			_spriteMap.Add("23",new int[] { 23 }, null);
+			_spriteMap.Add("24",new int[] { 24 }, null);
+			_spriteMap.Add("25",new int[] { 25 }, null);
+			_spriteMap.Add("26",new int[] { 26 }, null);
+			_spriteMap.Add("27",new int[] { 27 }, null);
+			_spriteMap.Add("28",new int[] { 28 }, null);
+			_spriteMap.Add("29",new int[] { 29 }, null);
+			_spriteMap.Add("30",new int[] { 30 }, null);
+			_spriteMap.Add("31",new int[] { 31 }, null);
+			_spriteMap.Add("32",new int[] { 32 }, null);
+			_spriteMap.Add("33",new int[] { 33 }, null);
+			_spriteMap.Add("34",new int[] { 34 }, null);
+			_spriteMap.Add("35",new int[] { 35 }, null);
+			_spriteMap.Add("36",new int[] { 36 }, null);
+			_spriteMap.Add("37",new int[] { 37 }, null);
+			_spriteMap.Add("38",new int[] { 38 }, null);
+			_spriteMap.Add("39",new int[] { 39 }, null);
+			_spriteMap.Add("40",new int[] { 40 }, null);
+			_spriteMap.Add("41",new int[] { 41 }, null);
+			_spriteMap.Add("42",new int[] { 42 }, null);
+			_spriteMap.Add("43",new int[] { 43 }, null);
+			_spriteMap.Add("44",new int[] { 44 }, null);
+			_spriteMap.Add("45",new int[] { 45 }, null);
+			_spriteMap.Add("46",new int[] { 46 }, null);
+			_spriteMap.Add("47",new int[] { 47 }, null);
+			_spriteMap.Add("48",new int[] { 48 }, null);
+			_spriteMap.Add("49",new int[] { 49 }, null);
+			_spriteMap.Add("50",new int[] { 50}, null);
+			_spriteMap.Add("51",new int[] { 51 }, null);
+			_spriteMap.Add("52",new int[] { 52 }, null);
+			_spriteMap.Add("53",new int[] { 53 }, null);
+			_spriteMap.Add("54",new int[] { 54 }, null);
+			_spriteMap.Add("55",new int[] { 55 }, null);
+			_spriteMap.Add("56",new int[] { 56}, null);
+			_spriteMap.Add("57",new int[] { 57 }, null);
+			_spriteMap.Add("58",new int[] { 58 }, null);
+			_spriteMap.Add("59",new int[] { 59 }, null);
+			_spriteMap.Add("60",new int[] { 60 }, null);
+			_spriteMap.Add("61",new int[] { 61 }, null);
+			_spriteMap.Add("62",new int[] { 62 }, null);
+			_spriteMap.Add("63",new int[] { 63 }, null);
+			_spriteMap.Add("64",new int[] { 64 }, null);
+			_spriteMap.Add("65",new int[] { 65 }, null);
+			_spriteMap.Add("66",new int[] { 66}, null);
+			_spriteMap.Add("67",new int[] { 67 }, null);
+			_spriteMap.Add("68",new int[] { 68 }, null);
+			_spriteMap.Add("69",new int[] { 69 }, null);
+			_spriteMap.Add("70",new int[] { 70 }, null);
+			_spriteMap.Add("71",new int[] { 71 }, null);
+			_spriteMap.Add("72",new int[] { 72}, null);
+			_spriteMap.Add("73",new int[] { 73 }, null);
+			_spriteMap.Add("74",new int[] { 74 }, null);
+			_spriteMap.Add("75",new int[] { 75 }, null);
+			_spriteMap.Add("76",new int[] { 76 }, null);
+			_spriteMap.Add("77",new int[] { 77 }, null);
+			_spriteMap.Add("78",new int[] { 78 }, null);
+			_spriteMap.Add("79",new int[] { 79 }, null);
+			_spriteMap.Add("80",new int[] { 80 }, null);
+			_spriteMap.Add("81",new int[] { 81 }, null);
+			_spriteMap.Add("82",new int[] { 82 }, null);
+			_spriteMap.Add("83",new int[] { 83 }, null);
+			_spriteMap.Add("84",new int[] { 84 }, null);
+			_spriteMap.Add("85",new int[] { 85 }, null);
+			_spriteMap.Add("86",new int[] { 86 }, null);
+			_spriteMap.Add("87",new int[] { 87 }, null);
+			_spriteMap.Add("88",new int[] { 88 }, null);
+			_spriteMap.Add("89",new int[] { 89 }, null);
+			_spriteMap.Add("90",new int[] { 90}, null);
+			_spriteMap.Add("91",new int[] { 91 }, null);
+			_spriteMap.Add("92",new int[] { 92 }, null);
+			_spriteMap.Add("93",new int[] { 93 }, null);
+			_spriteMap.Add("94",new int[] { 94 }, null);
+			_spriteMap.Add("95",new int[] { 95 }, null);
+			_spriteMap.Add("96",new int[] { 96 }, null);
+			_spriteMap.Add("97",new int[] { 97,98,99,97,98,99,97,98,99,97,98 }, new float[] { 5f,5f });
+		}
+	}
+	
+}
