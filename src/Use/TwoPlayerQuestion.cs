@@ -1,5 +1,3 @@
-using PlushieUnicorn.Entities;
-using PlushieUnicorn.Pathing;
 using PlushieUnicorn.UI;
 using PlushieUnicorn.Utilities;
 using Otter;

@@ -1,6 +1,4 @@
 using Otter;
-using PlushieUnicorn.Entities;
-using PlushieUnicorn.Scenes.Menu;
 using PlushieUnicorn.UI;
 
 namespace PlushieUnicorn.Scenes

@@ -1,4 +1,3 @@
-using PlushieUnicorn.Scenes.Menu;
 using PlushieUnicorn.Utilities;
 using PlushieUnicorn.UI;
 using Otter;

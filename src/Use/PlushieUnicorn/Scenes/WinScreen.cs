@@ -1,5 +1,4 @@
 using Otter;
-using PlushieUnicorn.Scenes.Menu;
 using PlushieUnicorn.Utilities;
 using PlushieUnicorn.UI;
 
