@@ -173,7 +173,7 @@ namespace PlushieUnicorn.entities
                     if (!AmICollidingWithMyFriends(cPunicorn) && !(punicornAmount > Global.PUnicornRoomCap))
                      {
 
-                        SoundManager.PlayRequestedSound("_PlushieDuplicate", 1.0f);
+                        SoundManager.PlayRequestedSound("_plushieDuplicate", 1.0f);
                         _canMultiply = true;
                      }
 

@@ -153,6 +153,9 @@ namespace PlushieUnicorn.Scenes
 			//Radio
 			if (Global.IsGymRadio)
 				Add<Radio>(new Radio(Rand.Int(41, 669), Rand.Int(28, 424)));
+			//Airdrop
+			if (Global.IsGymAirdrop)
+				Add<Airdrop>(new Airdrop(Rand.Int(41, 669), Rand.Int(28, 424)));
  
 		}
  
@@ -167,6 +170,12 @@ namespace PlushieUnicorn.Scenes
 			}
  
 			Global.RunTracker();
+			if (Global.Player.Y < -16)
+				Global.ChangeScene(new HallNorthOfGym(Global.Player.X < 360 ? "fromUpperLeftGymDoor" : "fromUpperRightGymDoor"));
+			else if (Global.Player.X > 736)
+				Global.ChangeScene(new RightHallOfGym(Global.Player.Y < 240 ? "fromRightTopGymDoor" : "fromRightBottomGymDoor"));
+			else if (Global.Player.Y > 496)
+				Global.ChangeScene(new Stairs(Global.Player.X < 360 ? "fromBottomLeftGymDoor" : "fromBottomRightGymDoor"));
 		}
  
 		public override void Render()
