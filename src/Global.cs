@@ -204,7 +204,8 @@ class Global
             if (EntryAmount >= 25 && EntryAmount <= PUnicornRoomCap && IsStairsPUnicorned == false) IsStairsPUnicorned = true; //Gathering QOL
 
             NumberOfPUnicorns = BillyardRoomAmount + GymAmount + HallNorthOfGymAmount + LivingRoomAmount + NorthHallRightAmount +
-                RightHallOfGymAmount + RightHallOfGymDownAmount + SittingRoomAmount + TiledRoomAmount + EntryAmount;
+                RightHallOfGymAmount + RightHallOfGymDownAmount + SittingRoomAmount + TiledRoomAmount + StairsAmount + EntryAmount;
+            if (IsAirdropCollected && NumberOfPUnicorns <= 0) ChangeScene(new PlushieUnicorn.Scenes.WinScreen());
         }
         if (InfestationTimer <= 0)
         {
@@ -213,6 +214,13 @@ class Global
         }
         if (InfestationTimer > 0 && !IsItTimeToIncreasePUnicornInfestation) InfestationTimer--;
 
+    }
+
+    // Swaps the current scene for the next one (the next room or screen), as the menus do
+    public static void ChangeScene(Scene room)
+    {
+        GAME.RemoveScene();
+        GAME.AddScene(room);
     }
 
     // This spawns the Airdrop in a random room

@@ -139,6 +139,10 @@ namespace PlushieUnicorn.Scenes
             }
 
             Global.RunTracker();
+            if (Global.Player.Y > 496)
+                Global.ChangeScene(new Gym(Global.Player.X < 360 ? "fromUpperLeftGymDoor" : "fromUpperRightGymDoor"));
+            else if (Global.Player.X > 736)
+                Global.ChangeScene(new NorthHallRight("northHall"));
         }
 
         public override void Render()

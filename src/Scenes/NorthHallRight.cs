@@ -133,6 +133,10 @@ namespace PlushieUnicorn.Scenes
             }
 
             Global.RunTracker();
+            if (Global.Player.X < -16)
+                Global.ChangeScene(new HallNorthOfGym("northHallRight"));
+            else if (Global.Player.X > 736)
+                Global.ChangeScene(new TiledRoom("northHallRight"));
         }
 
         public override void Render()

@@ -147,6 +147,12 @@ namespace PlushieUnicorn.Scenes
 			}
  
 			Global.RunTracker();
+			if (Global.Player.X < -16)
+				Global.ChangeScene(new Gym(Global.Player.Y < 240 ? "fromRightTopGymDoor" : "fromRightBottomGymDoor"));
+			else if (Global.Player.X > 736)
+				Global.ChangeScene(new SittingRoom("fromRightHallOfGym"));
+			else if (Global.Player.Y > 496)
+				Global.ChangeScene(new RightHallOfGymDown("fromRightHallOfGym"));
 		}
  
 		public override void Render()

@@ -143,6 +143,12 @@ namespace PlushieUnicorn.Scenes
 			}
  
 			Global.RunTracker();
+			if (Global.Player.Y < -16)
+				Global.ChangeScene(new RightHallOfGym("fromRightHallDown"));
+			else if (Global.Player.X < -16)
+				Global.ChangeScene(new Stairs("fromRightHallDown"));
+			else if (Global.Player.X > 736)
+				Global.ChangeScene(new BillyardRoom("fromRightHallDown"));
 		}
  
 		public override void Render()

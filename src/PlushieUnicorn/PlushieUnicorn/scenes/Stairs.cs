@@ -191,6 +191,14 @@ namespace PlushieUnicorn.Scenes
 			}
  
 			Global.RunTracker();
+			if (Global.Player.Y > 496)
+				Global.ChangeScene(new Entry("fromStairsRoom"));
+			else if (Global.Player.Y < -16)
+				Global.ChangeScene(new Gym(Global.Player.X < 360 ? "fromBottomLeftGymDoor" : "fromBottomRightGymDoor"));
+			else if (Global.Player.X > 736 && Global.Player.Y < 240)
+				Global.ChangeScene(new RightHallOfGymDown("fromStairsRoom"));
+			else if (Global.Player.X > 736)
+				Global.ChangeScene(new LivingRoom("fromStairsRoom"));
 		}
  
 		public override void Render()

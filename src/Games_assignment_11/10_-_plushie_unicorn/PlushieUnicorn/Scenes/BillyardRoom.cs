@@ -124,6 +124,10 @@ namespace PlushieUnicorn.Scenes
             }
             // -- tracker
             Global.RunTracker();
+            // -- doors
+            if (Global.Player.Y < -16) Global.ChangeScene(new SittingRoom("fromBillyardRoom"));
+            else if (Global.Player.X < -16) Global.ChangeScene(new RightHallOfGymDown("fromBillyardRoom"));
+            else if (Global.Player.Y > 496) Global.ChangeScene(new LivingRoom("fromBillyardRoom"));
         }
 
         public override void Render()

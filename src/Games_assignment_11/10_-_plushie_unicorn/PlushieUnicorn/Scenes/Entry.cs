@@ -118,6 +118,8 @@ namespace PlushieUnicorn.Scenes
             }
             // -- tracker
             Global.RunTracker();
+            // -- doors
+            if (Global.Player.Y < -16) Global.ChangeScene(new Stairs("fromEntry"));
         }
 
         public override void Render()

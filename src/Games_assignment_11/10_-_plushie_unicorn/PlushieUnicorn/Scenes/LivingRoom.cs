@@ -117,6 +117,9 @@ namespace PlushieUnicorn.Scenes
             }
             // -- tracker
             Global.RunTracker();
+            // -- doors
+            if (Global.Player.Y < -16) Global.ChangeScene(new BillyardRoom("fromLivingRoom"));
+            else if (Global.Player.X < -16) Global.ChangeScene(new Stairs("fromLivingRoom"));
         }
 
         public override void Render()

@@ -123,6 +123,10 @@ namespace PlushieUnicorn.Scenes
             }
             // -- tracker
             Global.RunTracker();
+            // -- doors
+            if (Global.Player.Y < -16) Global.ChangeScene(new TiledRoom("fromSittingRoom"));
+            else if (Global.Player.X < -16) Global.ChangeScene(new RightHallOfGym("fromSittingRoom"));
+            else if (Global.Player.Y > 496) Global.ChangeScene(new BillyardRoom("fromSittingRoom"));
         }
 
         public override void Render()

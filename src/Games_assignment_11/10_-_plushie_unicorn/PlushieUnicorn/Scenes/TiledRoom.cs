@@ -118,6 +118,9 @@ namespace PlushieUnicorn.Scenes
             }
             // -- tracker
             Global.RunTracker();
+            // -- doors
+            if (Global.Player.X < -16) Global.ChangeScene(new NorthHallRight("fromTilesRoom"));
+            else if (Global.Player.Y > 496) Global.ChangeScene(new SittingRoom("fromTilesRoom"));
         }
 
         public override void Render()
