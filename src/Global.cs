@@ -217,10 +217,10 @@ class Global
     }
 
     // Swaps the current scene for the next one (the next room or screen), as the menus do
-    public static void ChangeScene(Scene room)
+    public static void ChangeScene(Scene scene)
     {
         GAME.RemoveScene();
-        GAME.AddScene(room);
+        GAME.AddScene(scene);
     }
 
     // This spawns the Airdrop in a random room

@@ -9,9 +9,7 @@ namespace Otter
 {
     public enum Key
     {
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Num0, Num1, Num2, Num3, Num4, Num5, Num6, Num7, Num8, Num9,
-        Space, Return, Escape, Up, Down, Left, Right
+        A, D, E, J, M, R, S, W, Space, Return, Up, Down, Left, Right, Num0
     }
 
     public class Game
