@@ -20,7 +20,7 @@ namespace PlushieUnicorn.Tests
         public void EnterThenOneOrTwoPlayersResetsTheGameAndOpensEntry(string key, bool twoPlayers)
         {
             Play.Open(new TitleScreen());
-            Assert.Contains("scene TwoPlayerQuestion", Play.Keys("Return"));
+            Assert.Contains("scene TwoPlayerQuestion", Play.Keys("", "Return"));
             Global.IsRadioOn = true;
             Global.GymAmount = 5;
 
