@@ -72,26 +72,16 @@ namespace Otter
         }
     }
 
+    // Nothing is drawn, so a tilemap keeps no tiles.
     public class Tilemap : Graphic
     {
-        readonly Dictionary<string, int[,]> _layers = new Dictionary<string, int[,]>();
-        readonly int _columns, _rows;
-
         public string DefaultLayerName { get; set; }
 
-        public Tilemap(string path, int width, int height, int tileWidth, int tileHeight) : base(path)
-        {
-            _columns = (width + tileWidth - 1) / tileWidth;
-            _rows = (height + tileHeight - 1) / tileHeight;
-        }
+        public Tilemap(string path, int width, int height, int tileWidth, int tileHeight) : base(path) { }
 
-        public void AddLayer(string name, int depth) => _layers[name] = new int[_columns, _rows];
+        public void AddLayer(string name, int depth) { }
 
-        public void SetTile(int x, int y, int tile, string layer)
-        {
-            if (!_layers.ContainsKey(layer)) AddLayer(layer, 0);
-            if (x < _columns && y < _rows) _layers[layer][x, y] = tile;
-        }
+        public void SetTile(int x, int y, int tile, string layer) { }
     }
 
     public class Color

@@ -7,7 +7,6 @@ namespace Otter
     public class Scene
     {
         internal readonly List<Entity> Entities = new List<Entity>();
-        internal readonly List<Graphic> Graphics = new List<Graphic>();
         internal bool Updating;
         readonly List<Entity> _toAdd = new List<Entity>(), _toRemove = new List<Entity>();
 
@@ -43,7 +42,7 @@ namespace Otter
             _toAdd.Clear();
         }
 
-        public void AddGraphic(Graphic graphic) => Graphics.Add(graphic);
+        public void AddGraphic(Graphic graphic) { }
 
         public int GetCount<T>() => Entities.OfType<T>().Count();
 
