@@ -14,11 +14,15 @@ namespace PlushieUnicorn.Tests
         public void TheStairsPunicornsCountOnTheHud()
         {
             Play.NewGame();
+            Global.StairsAmount = 123456;
+            Play.Keys(OneCount);
             Global.StairsAmount = 7;
 
             Play.Keys(OneCount);
             Assert.Equal(7, Global.NumberOfPUnicorns);
-            Assert.Equal("7", Global.GAME.Scene.GetEntities<Score>().Single().place_units.c);
+            Score score = Global.GAME.Scene.GetEntities<Score>().Single();
+            Assert.Equal("7", score.place_units.c);
+            Assert.Equal("", score.place_hunThousands.c);
         }
 
         [Theory]

@@ -362,6 +362,7 @@ namespace PlushieUnicorn.UI
             isHundreds = false;
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
 
             isMillions = false;
             isTenMillions = false;
@@ -386,6 +387,7 @@ namespace PlushieUnicorn.UI
             isHundreds = false;
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
 
             isMillions = false;
             isTenMillions = false;
@@ -413,6 +415,7 @@ namespace PlushieUnicorn.UI
 
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
 
             isMillions = false;
             isTenMillions = false;
@@ -442,6 +445,7 @@ namespace PlushieUnicorn.UI
             thouStart = 0;
 
             isTenThousands = false;
+            isHunThousands = false;
 
             isMillions = false;
             isTenMillions = false;
@@ -472,6 +476,8 @@ namespace PlushieUnicorn.UI
 
             isTenThousands = true;
             tenThouStart = 0;
+
+            isHunThousands = false;
 
             isMillions = false;
             isTenMillions = false;
