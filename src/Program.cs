@@ -10,7 +10,7 @@ namespace PlushieUnicorn
             Global.GAME = new Game("Plushie Unicorn", Global.MW, Global.MH);
             Global.GAME.MouseVisible = true;
             //double the size, and position it down a little bit
-            Global.GAME.SetWindow(720 * 2, 480 * 2);
+            Global.GAME.SetWindow(Global.MW * 2, Global.MH * 2);
             Global.GAME.WindowX = 420;
             Global.GAME.WindowY = 10;
 

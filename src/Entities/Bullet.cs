@@ -18,7 +18,7 @@ namespace PlushieUnicorn.entities
 
             Image show = Image.CreateCircle(2, Color.Magenta);
             Image b = Image.CreateCircle(1, Color.White);
-            SetHitbox(16, 16, 9);
+            SetHitbox(16, 16, (int)Global.Type.BULLET);
             Collider.X = -2;
             Collider.Y = -2;
             _direction = direction;
@@ -50,7 +50,7 @@ namespace PlushieUnicorn.entities
             else if (_direction == "Down")
                 Y += _speed;
 
-            if(Collider.Collide(X, Y, 2) != null)
+            if(Collider.Collide(X, Y, (int)Global.Type.SOLID) != null)
             {
                 Destroy();
             }

@@ -19,7 +19,7 @@ namespace PlushieUnicorn.entities
         private float troopY = 0;
         private int firstTimer = 10;
         private int hitTimerMax = Rand.Int(100, 150);
-        Collider cPunicorn = new BoxCollider(50, 50, 5);
+        Collider cPunicorn = new BoxCollider(50, 50, (int)Global.Type.SELFPUNICORN);
         private bool one = true;
        public bool isHurt = false;
         private bool _canMultiply = false;
@@ -33,7 +33,7 @@ namespace PlushieUnicorn.entities
             Y = y;
             X = x;
             Y = y;
-            this.SetHitbox(10, 10, 3);
+            this.SetHitbox(10, 10, (int)Global.Type.PUNICORN);
 
 
             cPunicorn.Entity = this;
@@ -181,7 +181,7 @@ namespace PlushieUnicorn.entities
 
                 if (_popoutTimer > 0 && _canMultiply)
                      _popoutTimer--;
-                var c = Collider.Collide((int)X, (int)Y, 9);
+                var c = Collider.Collide((int)X, (int)Y, (int)Global.Type.BULLET);
                  if (c != null)
                  {
 
@@ -398,7 +398,7 @@ namespace PlushieUnicorn.entities
         }
         public bool AmICollidingWithMyFriends(Collider c)
         {
-            var checkCollision = c.Collide(X, Y, 5);
+            var checkCollision = c.Collide(X, Y, (int)Global.Type.SELFPUNICORN);
             if (checkCollision != null)
                 return true;
             else
@@ -409,7 +409,7 @@ namespace PlushieUnicorn.entities
 
         public bool AmICollidingWithWalls()
         {
-            var c = Collider.Collide(X, Y, 2);
+            var c = Collider.Collide(X, Y, (int)Global.Type.SOLID);
             if (c != null)
                 return true;
             else

@@ -35,7 +35,7 @@ namespace PlushieUnicorn.entities
             movement.Collider = Collider;
 
             // Start colliding with Type 2 (walls) and Type 3
-            movement.AddCollision(2, 3);
+            movement.AddCollision((int)Global.Type.SOLID, (int)Global.Type.PUNICORN);
 
             AddComponents(axis, movement);
 

@@ -35,7 +35,7 @@ namespace PlushieUnicorn.entities
             Y = y;
 
             // Setup hitbox
-            SetHitbox(8, 10, 1);
+            SetHitbox(8, 10, (int)Global.Type.PLAYER2);
             Collider.X = -3;
             Collider.Y = 6;
 
@@ -54,7 +54,7 @@ namespace PlushieUnicorn.entities
             movement.Collider = Collider;
 
             // Start colliding with Type 2 (walls) and Type 3
-            movement.AddCollision(2, 3);
+            movement.AddCollision((int)Global.Type.SOLID, (int)Global.Type.PUNICORN);
 
             AddComponents(axis, movement);
 
@@ -207,7 +207,7 @@ namespace PlushieUnicorn.entities
 
         public bool AmICollidingWithMyEnemies()
         {
-            Collider isCollided = Collider.Collide(X, Y, 3);
+            Collider isCollided = Collider.Collide(X, Y, (int)Global.Type.PUNICORN);
 
             if (isCollided != null)
                 return true;
@@ -217,10 +217,10 @@ namespace PlushieUnicorn.entities
 
         public bool AmICollidingWithWalls(float s)
         {
-            Collider isCollidedUp = Collider.Collide(X, Y - s, 2);
-            Collider isCollidedDown = Collider.Collide(X, Y + s, 2);
-            Collider isCollidedLeft = Collider.Collide(X - s, Y, 2);
-            Collider isCollidedRight = Collider.Collide(X + s, Y, 2);
+            Collider isCollidedUp = Collider.Collide(X, Y - s, (int)Global.Type.SOLID);
+            Collider isCollidedDown = Collider.Collide(X, Y + s, (int)Global.Type.SOLID);
+            Collider isCollidedLeft = Collider.Collide(X - s, Y, (int)Global.Type.SOLID);
+            Collider isCollidedRight = Collider.Collide(X + s, Y, (int)Global.Type.SOLID);
 
             if (isCollidedUp != null || isCollidedRight != null || isCollidedDown != null || isCollidedLeft != null)
                 return true;

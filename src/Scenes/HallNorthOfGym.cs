@@ -7,21 +7,21 @@ namespace PlushieUnicorn.Scenes
     class HallNorthOfGym : Scene
     {
         public TmxMap tmxMap = new TmxMap("assets/gfx/maps/HallNorthOfGym.tmx");
-        public const int _w = 720;
-        public const int _h = 480;
+        public const int _w = Global.MW;
+        public const int _h = Global.MH;
         public GridCollider grid = null;
 
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", HallNorthOfGym._w, HallNorthOfGym._h, 32, 32);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", HallNorthOfGym._w, HallNorthOfGym._h, 32, 32);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", HallNorthOfGym._w, HallNorthOfGym._h, 32, 32);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", HallNorthOfGym._w, HallNorthOfGym._h, 32, 32);
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", HallNorthOfGym._w, HallNorthOfGym._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", HallNorthOfGym._w, HallNorthOfGym._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", HallNorthOfGym._w, HallNorthOfGym._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", HallNorthOfGym._w, HallNorthOfGym._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
         bool _isUniversalItemsAdded = false;
         float _pX;
         float _pY;
 
         public HallNorthOfGym(string fromWhere) : base()
         {
-            grid = new GridCollider(_w, _h, 32, 32, 2);
+            grid = new GridCollider(_w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT, (int)Global.Type.SOLID);
             Add(new Entity(0, 0, null, grid));
 
             layerOne.DefaultLayerName = tmxMap.Layers[3].Name;

@@ -6,22 +6,22 @@ namespace PlushieUnicorn.Scenes
 {
     class NorthHallRight : Scene
     {
-        public const int _w = 720;
-        public const int _h = 480;
+        public const int _w = Global.MW;
+        public const int _h = Global.MH;
         float _pX;
         float _pY;
         public TmxMap tmxMap = new TmxMap("assets/gfx/maps/HallNorthOfGymRight.tmx");
         public GridCollider grid = null;
 
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", NorthHallRight._w, NorthHallRight._h, 32, 32);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", NorthHallRight._w, NorthHallRight._h, 32, 32);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", NorthHallRight._w, NorthHallRight._h, 32, 32);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", NorthHallRight._w, NorthHallRight._h, 32, 32);
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", NorthHallRight._w, NorthHallRight._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", NorthHallRight._w, NorthHallRight._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", NorthHallRight._w, NorthHallRight._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", NorthHallRight._w, NorthHallRight._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
         bool _isUniversalItemsAdded = false;
 
         public NorthHallRight(string fromWhere) : base()
         {
-            grid = new GridCollider(_w, _h, 32, 32, 2);
+            grid = new GridCollider(_w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT, (int)Global.Type.SOLID);
             Add(new Entity(0, 0, null, grid));
 
             layerOne.DefaultLayerName = tmxMap.Layers[3].Name;

@@ -6,8 +6,8 @@ namespace PlushieUnicorn.Scenes
 {
 	class RightHallOfGym : Scene
 	{
-		public const int _w = 720;
-		public const int _h = 480;
+		public const int _w = Global.MW;
+		public const int _h = Global.MH;
  
 		private float _pX;
 		private float _pY;
@@ -15,17 +15,17 @@ namespace PlushieUnicorn.Scenes
 		public TmxMap tmxMap = new TmxMap("assets/gfx/maps/RightHallOfGym.tmx");
 		public GridCollider grid = null;
  
-		public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
-		public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
-		public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
-		public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
+		public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
  
 		private bool _isUniversalItemsAdded = false;
  
  
 		public RightHallOfGym(string fromWhere) : base(0, 0)
 		{
-			grid = new GridCollider(_w, _h, 32, 32, 2);
+			grid = new GridCollider(_w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT, (int)Global.Type.SOLID);
 			Entity gridEntity = new Entity(0, 0, null, grid);
 			Add<Entity>(gridEntity);
  

@@ -9,19 +9,19 @@ namespace PlushieUnicorn.Scenes
     {
         public TmxMap tmxMap = new TmxMap("assets/gfx/maps/SittingRoom.tmx");
         public GridCollider grid = null;
-        public const int _w = 720;
-        public const int _h = 480;
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
+        public const int _w = Global.MW;
+        public const int _h = Global.MH;
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
         private bool _isUniversalItemsAdded = false;
         float _pX, _pY;
 
         public SittingRoom(string fromWhere)
         {
             // -- set collision
-            grid = new GridCollider(_w, _h, 32, 32, 2);
+            grid = new GridCollider(_w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT, (int)Global.Type.SOLID);
             Add(new Entity(0, 0, null, grid));
             layerOne.DefaultLayerName = tmxMap.Layers[3].Name;
             layerTwo.DefaultLayerName = tmxMap.Layers[2].Name;

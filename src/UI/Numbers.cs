@@ -25,7 +25,7 @@ namespace PlushieUnicorn.UI
             _xO = x;
             _yO = y;
 
-            SetHitbox(16, 16, 6);
+            SetHitbox(16, 16, (int)Global.Type.NUMBERS);
 
             sprite = new Spritemap<String>("assets/gfx/ui/WhiteLettersAndNumbers.png", 10, 10);
             addSprites();
