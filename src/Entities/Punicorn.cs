@@ -45,7 +45,7 @@ namespace PlushieUnicorn.entities
             cPunicorn.X = -25;
             cPunicorn.Y = -5;
 
-            _spriteMap = new Spritemap<string>("assets/gfx/entities/punicorn.png", 46, 50);
+            _spriteMap = new Spritemap<string>(Assets.PUNICORN, 46, 50);
             _spriteMap.Add("standRight", new int[] { 0 }, 5, 5);
             _spriteMap.Add("standLeft", new int[] { 8 }, 5, 5);
             _spriteMap.Add("walkRight", new int[] { 1, 2, 3, 0 }, 5, 5);

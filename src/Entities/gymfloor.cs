@@ -12,7 +12,7 @@ namespace PlushieUnicorn.entities
             X = x;
             Y = y;
 
-            _spriteMap = new Spritemap<string>("assets/gfx/maps/gymfloor.png", Global.MW, Global.MH);
+            _spriteMap = new Spritemap<string>(Assets.GYMFLOOR, Global.MW, Global.MH);
             _spriteMap.Add("main", new int[] { 0 }, 7, 7);
             _spriteMap.Play("main");
             Graphic = _spriteMap;

@@ -284,7 +284,7 @@ namespace PlushieUnicorn.entities
 
             _spriteMap = null;
 
-            _spriteMap = new Spritemap<string>("assets/gfx/entities/player2.png", 45, 50);
+            _spriteMap = new Spritemap<string>(Assets.PLAYER2, 45, 50);
             AddNewSprites();
 
             _spriteMap.Update();

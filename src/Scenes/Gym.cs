@@ -12,13 +12,13 @@ namespace PlushieUnicorn.Scenes
 		private float _pX;
 		private float _pY;
  
-		public TmxMap tmxMap = new TmxMap("assets/gfx/maps/gym.tmx");
+		public TmxMap tmxMap = new TmxMap(Assets.GYM);
 		public GridCollider grid = null;
  
-		public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
-		public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
-		public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
-		public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerOne = new Tilemap(Assets.TILES, _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerTwo = new Tilemap(Assets.TILES, _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerThree = new Tilemap(Assets.TILES, _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerFour = new Tilemap(Assets.TILES, _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
  
 		private bool _isUniversalItemsAdded = false;
  

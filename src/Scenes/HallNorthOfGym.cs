@@ -6,15 +6,15 @@ namespace PlushieUnicorn.Scenes
 {
     class HallNorthOfGym : Scene
     {
-        public TmxMap tmxMap = new TmxMap("assets/gfx/maps/HallNorthOfGym.tmx");
+        public TmxMap tmxMap = new TmxMap(Assets.HALLNORTHOFGYM);
         public const int _w = Global.MW;
         public const int _h = Global.MH;
         public GridCollider grid = null;
 
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", HallNorthOfGym._w, HallNorthOfGym._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", HallNorthOfGym._w, HallNorthOfGym._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", HallNorthOfGym._w, HallNorthOfGym._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", HallNorthOfGym._w, HallNorthOfGym._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerOne = new Tilemap(Assets.TILES, HallNorthOfGym._w, HallNorthOfGym._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap(Assets.TILES, HallNorthOfGym._w, HallNorthOfGym._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap(Assets.TILES, HallNorthOfGym._w, HallNorthOfGym._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap(Assets.TILES, HallNorthOfGym._w, HallNorthOfGym._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
         bool _isUniversalItemsAdded = false;
         float _pX;
         float _pY;

@@ -5,7 +5,7 @@ namespace PlushieUnicorn.Scenes
 {
 	class LoseScreen : Scene
 	{
-		public Image loseImage = new Image("assets/gfx/ui/LoseScreen.png");
+		public Image loseImage = new Image(Assets.LOSESCREEN);
 		public LoseScreen() : base(0, 0)
 		{
 			AddGraphic(loseImage);

@@ -10,13 +10,13 @@ namespace PlushieUnicorn.Scenes
         public const int _h = Global.MH;
         float _pX;
         float _pY;
-        public TmxMap tmxMap = new TmxMap("assets/gfx/maps/HallNorthOfGymRight.tmx");
+        public TmxMap tmxMap = new TmxMap(Assets.NORTHHALLRIGHT);
         public GridCollider grid = null;
 
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", NorthHallRight._w, NorthHallRight._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", NorthHallRight._w, NorthHallRight._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", NorthHallRight._w, NorthHallRight._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", NorthHallRight._w, NorthHallRight._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerOne = new Tilemap(Assets.TILES, NorthHallRight._w, NorthHallRight._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap(Assets.TILES, NorthHallRight._w, NorthHallRight._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap(Assets.TILES, NorthHallRight._w, NorthHallRight._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap(Assets.TILES, NorthHallRight._w, NorthHallRight._h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
         bool _isUniversalItemsAdded = false;
 
         public NorthHallRight(string fromWhere) : base()

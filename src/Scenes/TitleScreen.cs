@@ -7,7 +7,7 @@ namespace PlushieUnicorn.Scenes
 	class TitleScreen : Scene
 	{
 		Color colorOption;
-		public Image TitleImage = new Image("assets/gfx/ui/TitleScreen.png");
+		public Image TitleImage = new Image(Assets.TITLESCREEN);
 		public TitleScreen() : base(0, 0)
 		{
 			AddGraphic(TitleImage);

@@ -8,7 +8,7 @@ namespace PlushieUnicorn.Scenes
 	class TwoPlayerQuestion : Scene
 	{
 		Color colorOption;
-		public Image TitleImage = new Image("assets/gfx/ui/TitleScreen.png");
+		public Image TitleImage = new Image(Assets.TITLESCREEN);
 		public TwoPlayerQuestion() : base(0, 0)
 		{
 			AddGraphic(TitleImage);

@@ -7,7 +7,7 @@ namespace PlushieUnicorn.Scenes
 	class WinScreen : Scene
 	{
 		Color colorOption;
-		public Image TitleImage = new Image("assets/gfx/ui/TitleScreen.png");
+		public Image TitleImage = new Image(Assets.TITLESCREEN);
 		public WinScreen() : base(0, 0)
 		{
 			AddGraphic(TitleImage);

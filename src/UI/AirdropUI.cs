@@ -7,7 +7,7 @@ namespace PlushieUnicorn.UI
         private Spritemap<string> _spriteMap;
         public AirdropUI()
         {
-            _spriteMap = new Spritemap<string>("assets/gfx/entities/Airdrop.png", 45, 50);
+            _spriteMap = new Spritemap<string>(Assets.AIRDROP, 45, 50);
             _spriteMap.Add("Off", new[] { 0 }, 7, 7);
             _spriteMap.Add("On", new[] { 1 }, 7, 7);
             _spriteMap.Play("Off", true);

@@ -27,7 +27,7 @@ namespace PlushieUnicorn.UI
 
             SetHitbox(16, 16, (int)Global.Type.NUMBERS);
 
-            sprite = new Spritemap<String>("assets/gfx/ui/WhiteLettersAndNumbers.png", 10, 10);
+            sprite = new Spritemap<String>(Assets.NUMBERS, 10, 10);
             addSprites();
 
             sprite.Play("12", true);

@@ -7,7 +7,7 @@ namespace PlushieUnicorn.UI
         private Spritemap<string> _spriteMap;
         public RadioUI()
         {
-            _spriteMap = new Spritemap<string>("assets/gfx/entities/Radio.png", 45, 50);
+            _spriteMap = new Spritemap<string>(Assets.RADIO, 45, 50);
             _spriteMap.Add("Off", new[] { 0, 1 }, 7, 7);
             _spriteMap.Add("On", new[] { 2, 3 }, 7, 7);
             _spriteMap.Play("Off", true);

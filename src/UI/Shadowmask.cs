@@ -7,7 +7,7 @@ namespace PlushieUnicorn.UI
         private Spritemap<string> _spriteMap;
         public Shadowmask()
         {
-            _spriteMap = new Spritemap<string>("assets/gfx/maps/Shadowmask.png", Global.MW, Global.MH);
+            _spriteMap = new Spritemap<string>(Assets.SHADOWMASK, Global.MW, Global.MH);
             _spriteMap.Add("main", new[] { 0 }, 7, 7);
             _spriteMap.Play("main", true);
 

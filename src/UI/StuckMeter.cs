@@ -10,7 +10,7 @@ namespace PlushieUnicorn.UI
 		{
 			X = x;
 			Y = y;
-			_spriteMap = new Spritemap<string>("assets/gfx/ui/StuckMeter.png", 300, 30);
+			_spriteMap = new Spritemap<string>(Assets.STUCKMETER, 300, 30);
 			AddSprites();
 			_spriteMap.Play("0");
 			Graphic = _spriteMap;
