@@ -119,88 +119,77 @@ class Global
         if (IsItTimeToIncreasePUnicornInfestation)
         {
             IsItTimeToIncreasePUnicornInfestation = false;
-            PlushieUnicorn.Scenes.BillyardRoom BillyardRoom = GAME.GetScene<PlushieUnicorn.Scenes.BillyardRoom>();
-            if (IsBillyardRoomPUnicorned && BillyardRoomAmount <= PUnicornRoomCap && BillyardRoom == null) BillyardRoomAmount++;
+            if (IsBillyardRoomPUnicorned && BillyardRoomAmount <= PUnicornRoomCap && GAME.GetScene<PlushieUnicorn.Scenes.BillyardRoom>() == null) BillyardRoomAmount++;
             if (BillyardRoomAmount >= BillyardRoomIncrementor && BillyardRoomAmount <= PUnicornRoomCap) // Potential spread out of this one room
             {
                 BillyardRoomIncrementor += 75;
                 Check3Spill(ref IsSittingRoomPUnicorned, ref IsRightHallOfGymDownPUnicorned, ref IsLivingRoomPUnicorned);
             }
 
-            PlushieUnicorn.Scenes.Gym Gym = GAME.GetScene<PlushieUnicorn.Scenes.Gym>();
-            if (IsGymPUnicorned && GymAmount <= PUnicornRoomCap && Gym == null) GymAmount++;
+            if (IsGymPUnicorned && GymAmount <= PUnicornRoomCap && GAME.GetScene<PlushieUnicorn.Scenes.Gym>() == null) GymAmount++;
             if (GymAmount >= GymIncrementor && GymAmount <= PUnicornRoomCap) // Potential spread out of this one room
             {
                 GymIncrementor += 100;
                 Check3Spill(ref IsHallNorthOfGymPUnicorned, ref IsRightHallOfGymPUnicorned, ref IsStairsPUnicorned);
             }
 
-            PlushieUnicorn.Scenes.HallNorthOfGym HallNorthOfGym = GAME.GetScene<PlushieUnicorn.Scenes.HallNorthOfGym>();
-            if (IsHallNorthOfGymPUnicorned && HallNorthOfGymAmount <= PUnicornRoomCap && HallNorthOfGym == null) HallNorthOfGymAmount++;
+            if (IsHallNorthOfGymPUnicorned && HallNorthOfGymAmount <= PUnicornRoomCap && GAME.GetScene<PlushieUnicorn.Scenes.HallNorthOfGym>() == null) HallNorthOfGymAmount++;
             if (HallNorthOfGymAmount >= HallNorthOfGymIncrementor && HallNorthOfGymAmount <= PUnicornRoomCap) // Potential spread out of this one room
             {
                 HallNorthOfGymIncrementor += 75;
                 Check2Spill(ref IsGymPUnicorned, ref IsNorthHallRightPUnicorned);
             }
 
-            PlushieUnicorn.Scenes.LivingRoom LivingRoom = GAME.GetScene<PlushieUnicorn.Scenes.LivingRoom>();
-            if (IsLivingRoomPUnicorned && LivingRoomAmount <= PUnicornRoomCap && LivingRoom == null) LivingRoomAmount++;
+            if (IsLivingRoomPUnicorned && LivingRoomAmount <= PUnicornRoomCap && GAME.GetScene<PlushieUnicorn.Scenes.LivingRoom>() == null) LivingRoomAmount++;
             if (LivingRoomAmount >= LivingRoomIncrementor && LivingRoomAmount <= PUnicornRoomCap) // Potential spread out of this one room
             {
                 LivingRoomIncrementor += 75;
                 Check2Spill(ref IsStairsPUnicorned, ref IsBillyardRoomPUnicorned);
             }
 
-            PlushieUnicorn.Scenes.NorthHallRight NorthHallRight = GAME.GetScene<PlushieUnicorn.Scenes.NorthHallRight>();
-            if (IsNorthHallRightPUnicorned && NorthHallRightAmount <= PUnicornRoomCap && NorthHallRight == null) NorthHallRightAmount++;
+            if (IsNorthHallRightPUnicorned && NorthHallRightAmount <= PUnicornRoomCap && GAME.GetScene<PlushieUnicorn.Scenes.NorthHallRight>() == null) NorthHallRightAmount++;
             if (NorthHallRightAmount >= NorthHallRightIncrementor && NorthHallRightAmount <= PUnicornRoomCap) // Potential spread out of this one room
             {
                 NorthHallRightIncrementor += 25;
                 Check2Spill(ref IsTiledRoomPUnicorned, ref IsHallNorthOfGymPUnicorned);
             }
 
-            PlushieUnicorn.Scenes.RightHallOfGym RightHallOfGym = GAME.GetScene<PlushieUnicorn.Scenes.RightHallOfGym>();
-            if (IsRightHallOfGymPUnicorned && RightHallOfGymAmount <= PUnicornRoomCap && RightHallOfGym == null) RightHallOfGymAmount++;
+            if (IsRightHallOfGymPUnicorned && RightHallOfGymAmount <= PUnicornRoomCap && GAME.GetScene<PlushieUnicorn.Scenes.RightHallOfGym>() == null) RightHallOfGymAmount++;
             if (RightHallOfGymAmount >= RightHallOfGymIncrementor && RightHallOfGymAmount <= PUnicornRoomCap) // Potential spread out of this one room
             {
                 RightHallOfGymIncrementor += 50;
                 Check3Spill(ref IsGymPUnicorned, ref IsSittingRoomPUnicorned, ref IsRightHallOfGymDownPUnicorned);
             }
 
-            PlushieUnicorn.Scenes.RightHallOfGymDown RightHallOfGymDown = GAME.GetScene<PlushieUnicorn.Scenes.RightHallOfGymDown>();
-            if (IsRightHallOfGymDownPUnicorned && RightHallOfGymDownAmount <= PUnicornRoomCap && RightHallOfGymDown == null) RightHallOfGymDownAmount++;
+            if (IsRightHallOfGymDownPUnicorned && RightHallOfGymDownAmount <= PUnicornRoomCap && GAME.GetScene<PlushieUnicorn.Scenes.RightHallOfGymDown>() == null) RightHallOfGymDownAmount++;
             if (RightHallOfGymDownAmount >= RightHallOfGymDownIncrementor && RightHallOfGymDownAmount <= PUnicornRoomCap) // Potential spread out of this one room
             {
                 RightHallOfGymDownIncrementor += 25;
                 Check3Spill(ref IsStairsPUnicorned, ref IsBillyardRoomPUnicorned, ref IsRightHallOfGymPUnicorned);
             }
 
-            PlushieUnicorn.Scenes.SittingRoom SittingRoom = GAME.GetScene<PlushieUnicorn.Scenes.SittingRoom>();
-            if (IsSittingRoomPUnicorned && SittingRoomAmount <= PUnicornRoomCap && SittingRoom == null) SittingRoomAmount++;
+            if (IsSittingRoomPUnicorned && SittingRoomAmount <= PUnicornRoomCap && GAME.GetScene<PlushieUnicorn.Scenes.SittingRoom>() == null) SittingRoomAmount++;
             if (SittingRoomAmount >= SittingRoomIncrementor && SittingRoomAmount <= PUnicornRoomCap) // Potential spread out of this one room
             {
                 SittingRoomIncrementor += 75;
                 Check3Spill(ref IsTiledRoomPUnicorned, ref IsRightHallOfGymPUnicorned, ref IsBillyardRoomPUnicorned);
             }
 
-            PlushieUnicorn.Scenes.TiledRoom TiledRoom = GAME.GetScene<PlushieUnicorn.Scenes.TiledRoom>();
-            if (IsTiledRoomPUnicorned && TiledRoomAmount <= PUnicornRoomCap && TiledRoom == null) TiledRoomAmount++;
+            if (IsTiledRoomPUnicorned && TiledRoomAmount <= PUnicornRoomCap && GAME.GetScene<PlushieUnicorn.Scenes.TiledRoom>() == null) TiledRoomAmount++;
             if (TiledRoomAmount >= TiledRoomIncrementor && TiledRoomAmount <= PUnicornRoomCap) // Potential spread out of this one room
             {
                 TiledRoomIncrementor += 50;
                 Check2Spill(ref IsSittingRoomPUnicorned, ref IsNorthHallRightPUnicorned);
             }
 
-            PlushieUnicorn.Scenes.Stairs Stairs = GAME.GetScene<PlushieUnicorn.Scenes.Stairs>();
-            if (IsStairsPUnicorned && StairsAmount <= PUnicornRoomCap && Stairs == null) StairsAmount++;
+            if (IsStairsPUnicorned && StairsAmount <= PUnicornRoomCap && GAME.GetScene<PlushieUnicorn.Scenes.Stairs>() == null) StairsAmount++;
             if (StairsAmount >= StairsIncrementor && StairsAmount <= PUnicornRoomCap) // Potential spread out of this one room
             {
                 StairsIncrementor += 100;
                 Check4Spill(ref IsGymPUnicorned, ref IsRightHallOfGymDownPUnicorned, ref IsLivingRoomPUnicorned, ref IsEntryPUnicorned);
             }
 
-            PlushieUnicorn.Scenes.Entry Entry = GAME.GetScene<PlushieUnicorn.Scenes.Entry>();
-            if (IsEntryPUnicorned && EntryAmount <= PUnicornRoomCap && Entry == null) EntryAmount++;
+            if (IsEntryPUnicorned && EntryAmount <= PUnicornRoomCap && GAME.GetScene<PlushieUnicorn.Scenes.Entry>() == null) EntryAmount++;
             if (EntryAmount >= 25 && EntryAmount <= PUnicornRoomCap && IsStairsPUnicorned == false) IsStairsPUnicorned = true; //Gathering QOL
 
             NumberOfPUnicorns = BillyardRoomAmount + GymAmount + HallNorthOfGymAmount + LivingRoomAmount + NorthHallRightAmount +

@@ -51,7 +51,7 @@ namespace PlushieUnicorn
             Global.Player2Session.Controller.Button("NumZero").AddKey(Key.Num0);
 
             //Sound Manager
-            Utilities.SoundManager soundManager = new Utilities.SoundManager();
+            new Utilities.SoundManager();
 
 
             //Start first scene

@@ -31,8 +31,6 @@ namespace PlushieUnicorn.entities
         {
             X = x;
             Y = y;
-            X = x;
-            Y = y;
             this.SetHitbox(10, 10, (int)Global.Type.PUNICORN);
 
 

@@ -26,8 +26,7 @@ namespace PlushieUnicorn.Scenes
 		public RightHallOfGymDown(string fromWhere) : base(0, 0)
 		{
 			grid = new GridCollider(_w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT, (int)Global.Type.SOLID);
-			Entity gridEntity = new Entity(0, 0, null, grid);
-			Add<Entity>(gridEntity);
+			Add(new Entity(0, 0, null, grid));
  
 			layerOne.DefaultLayerName = tmxMap.Layers[3].Name;
 			layerTwo.DefaultLayerName = tmxMap.Layers[2].Name;
