@@ -380,7 +380,7 @@ class Global
         else IsTiledRoomRadio = true;
     }
 
-    public static void AddUnversalSceneElements(Scene scene)
+    public static void AddUniversalSceneElements(Scene scene)
     {
         scene.Add(new PlushieUnicorn.UI.StuckMeter(0, 0));
         WriteWord(550, 2, "Plushie Unicorns", Color.Magenta, 1, -2, scene);

@@ -20,7 +20,7 @@ namespace PlushieUnicorn.entities
         private int firstTimer = 10;
         private int hitTimerMax = Rand.Int(100, 150);
         Collider cPunicorn = new BoxCollider(50, 50, (int)Global.Type.SELFPUNICORN);
-        private bool one = true;
+        private bool isFirstHit = true;
        public bool isHurt = false;
         private bool _canMultiply = false;
         private int _multiplyTimer = Rand.Int(100, 200);
@@ -89,8 +89,8 @@ namespace PlushieUnicorn.entities
                      {
                          _popoutTimer = 60;
                          IncreaseAmountOfPUnicornsByOne();
-                    int r = Rand.Int(1, 101);
-                    if(r <= 20)
+                    int colorRoll = Rand.Int(1, 101);
+                    if(colorRoll <= 20)
                          Scene.Add(new Punicorn(X, Y, true));
                     else
                         Scene.Add(new Punicorn(X, Y, false));
@@ -108,7 +108,7 @@ namespace PlushieUnicorn.entities
                              X = X - (speed * (float)Math.Cos(angleInRadians));
                              Y = Y - (speed * (float)Math.Sin(angleInRadians));
                              ChangeAnimTo("walkRight");
-                             one = true;
+                             isFirstHit = true;
                          }
                      }
                      else if (!AmCloseEnoughToAnythingToShootIt())
@@ -116,14 +116,14 @@ namespace PlushieUnicorn.entities
                          X = X - (Global.punicornSpeed * (float)Math.Cos(angleInRadians));
                          Y = Y - (Global.punicornSpeed * (float)Math.Sin(angleInRadians));
                          ChangeAnimTo("walkLeft");
-                         one = true;
+                         isFirstHit = true;
                      }
                      else if (isHittingTarget)
                      {
-                        if (one || hitTimer <= 0)
+                        if (isFirstHit || hitTimer <= 0)
                         {
                             hitTimer = hitTimerMax;
-                            one = false;
+                            isFirstHit = false;
                         }
                         ChangeAnimTo("shootRight");
                         hitTimer--;

@@ -22,7 +22,7 @@ namespace PlushieUnicorn.entities
         const float player2aiSpeedMax = 5f;
         float player2aiSpeed = player2aiSpeedMax;
 
-        bool one = true;
+        bool isFirstHit = true;
         bool isSeekingTarget = true;
         float closestDistanceItem = 3650;
         Entity closestItem;
@@ -99,14 +99,14 @@ namespace PlushieUnicorn.entities
                         else
                             ChangeAnimTo("walkRight");
 
-                        one = true;
+                        isFirstHit = true;
                     }
                     else if (isHittingTarget)
                     {
-                        if (one || hitTimer <= 0)
+                        if (isFirstHit || hitTimer <= 0)
                         {
                             hitTimer = hitTimerMax;
-                            one = false;
+                            isFirstHit = false;
                         }
 
                         ChangeAnimTo("shootRight");

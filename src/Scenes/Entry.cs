@@ -28,47 +28,47 @@ namespace PlushieUnicorn.Scenes
             layerThree.DefaultLayerName = tmxMap.Layers[1].Name;
             layerFour.DefaultLayerName = tmxMap.Layers[0].Name;
             // -- load tiles from tilemap
-            for (int j = 0; j < tmxMap.Layers.Count; j++)
+            for (int i = 0; i < tmxMap.Layers.Count; i++)
             {
-                TmxLayer item = tmxMap.Layers[j];
+                TmxLayer layer = tmxMap.Layers[i];
                 // -- layer name according to tilemap
-                if (item.Name == "Layer 1") layerOne.AddLayer(item.Name, tmxMap.Layers.Count - j);
-                else if (item.Name == "Layer 2") layerTwo.AddLayer(item.Name, tmxMap.Layers.Count - j);
-                else if (item.Name == "Layer 3") layerThree.AddLayer(item.Name, tmxMap.Layers.Count - j);
-                else if (item.Name == "Layer 4") layerFour.AddLayer(item.Name, tmxMap.Layers.Count - j);
+                if (layer.Name == "Layer 1") layerOne.AddLayer(layer.Name, tmxMap.Layers.Count - i);
+                else if (layer.Name == "Layer 2") layerTwo.AddLayer(layer.Name, tmxMap.Layers.Count - i);
+                else if (layer.Name == "Layer 3") layerThree.AddLayer(layer.Name, tmxMap.Layers.Count - i);
+                else if (layer.Name == "Layer 4") layerFour.AddLayer(layer.Name, tmxMap.Layers.Count - i);
 
-                for (int i = 0; i < tmxMap.Width; i++)
+                for (int x = 0; x < tmxMap.Width; x++)
                 {
-                    for (int l = 0; l < tmxMap.Height; l++)
+                    for (int y = 0; y < tmxMap.Height; y++)
                     {
-                        int num = l * tmxMap.Width + i;
-                        if (item.Name == "Layer 1")
+                        int index = y * tmxMap.Width + x;
+                        if (layer.Name == "Layer 1")
                         {
 
-                            if (item.Tiles[num].Gid != 0) layerOne.SetTile(i, l, item.Tiles[num].Gid - 1, item.Name);
+                            if (layer.Tiles[index].Gid != 0) layerOne.SetTile(x, y, layer.Tiles[index].Gid - 1, layer.Name);
 
-                            if (item.Tiles[num].Gid != 0)
-                                grid.SetTile(i, l, true);
+                            if (layer.Tiles[index].Gid != 0)
+                                grid.SetTile(x, y, true);
 
                         }
-                        else if (item.Name == "Layer 2")
+                        else if (layer.Name == "Layer 2")
                     {
 
-                        if (item.Tiles[num].Gid != 0) layerTwo.SetTile(i, l, item.Tiles[num].Gid - 1, item.Name);
+                        if (layer.Tiles[index].Gid != 0) layerTwo.SetTile(x, y, layer.Tiles[index].Gid - 1, layer.Name);
 
                     }
 
-                    else if (item.Name == "Layer 3")
+                    else if (layer.Name == "Layer 3")
                     {
 
-                        if (item.Tiles[num].Gid != 0) layerThree.SetTile(i, l, item.Tiles[num].Gid - 1, item.Name);
+                        if (layer.Tiles[index].Gid != 0) layerThree.SetTile(x, y, layer.Tiles[index].Gid - 1, layer.Name);
 
                     }
 
                     else
                     {
 
-                        layerFour.SetTile(i, l, item.Tiles[num].Gid - 1, item.Name);
+                        layerFour.SetTile(x, y, layer.Tiles[index].Gid - 1, layer.Name);
 
                     }
                 }
@@ -98,8 +98,8 @@ namespace PlushieUnicorn.Scenes
             {
                 for (int i = 1; i <= Global.EntryAmount; i++)
                 {
-                    int lImpt = Rand.Int(1, 101);
-                        if (lImpt <= 20) Add(new Punicorn(Rand.Int(230, 498), Rand.Int(28, 200), true));
+                    int colorRoll = Rand.Int(1, 101);
+                        if (colorRoll <= 20) Add(new Punicorn(Rand.Int(230, 498), Rand.Int(28, 200), true));
                         else Add(new Punicorn(Rand.Int(230, 498), Rand.Int(28, 200), false));
                 }
             }
@@ -114,7 +114,7 @@ namespace PlushieUnicorn.Scenes
             base.Update();
             if(!_isUniversalItemsAdded){
                 _isUniversalItemsAdded = true;
-                Global.AddUnversalSceneElements(Global.GAME.Scene);
+                Global.AddUniversalSceneElements(Global.GAME.Scene);
             }
             // -- tracker
             Global.RunTracker();

@@ -141,8 +141,8 @@ namespace PlushieUnicorn.Scenes
 			{
 				for (int i = 1; i <= Global.GymAmount; i++)
 				{
-					int iL = Rand.Int(1, 101);
-					if (iL <= 20)
+					int colorRoll = Rand.Int(1, 101);
+					if (colorRoll <= 20)
 						Add<Punicorn>(new Punicorn(Rand.Int(41, 669), Rand.Int(28, 424), true));
 					else
 						Add<Punicorn>(new Punicorn(Rand.Int(41, 669), Rand.Int(28, 424), false));
@@ -165,7 +165,7 @@ namespace PlushieUnicorn.Scenes
 			if (!_isUniversalItemsAdded)
 			{
 				_isUniversalItemsAdded = true;
-				Global.AddUnversalSceneElements(Global.GAME.Scene);
+				Global.AddUniversalSceneElements(Global.GAME.Scene);
 			}
  
 			Global.RunTracker();

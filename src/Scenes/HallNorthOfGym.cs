@@ -108,9 +108,9 @@ namespace PlushieUnicorn.Scenes
             {
                 for (int i = 1; i <= Global.HallNorthOfGymAmount; i++)
                 {
-                    int counter = Rand.Int(1, 100 + 1);
+                    int colorRoll = Rand.Int(1, 100 + 1);
 
-                    if (counter <= 20)
+                    if (colorRoll <= 20)
                     {
                         Add(new Punicorn(Rand.Int(38, 660 + 34), Rand.Int(124, 204 + 124), true));
                     }
@@ -135,7 +135,7 @@ namespace PlushieUnicorn.Scenes
             if (!_isUniversalItemsAdded)
             {
                 _isUniversalItemsAdded = true;
-                Global.AddUnversalSceneElements(Global.GAME.Scene);
+                Global.AddUniversalSceneElements(Global.GAME.Scene);
             }
 
             Global.RunTracker();

@@ -102,9 +102,9 @@ namespace PlushieUnicorn.Scenes
             {
                 for (int i = 1; i <= Global.NorthHallRightAmount; i++)
                 {
-                    int counter = Rand.Int(1, 100 + 1);
+                    int colorRoll = Rand.Int(1, 100 + 1);
 
-                    if (counter <= 20)
+                    if (colorRoll <= 20)
                     {
                         Add(new Punicorn(Rand.Int(16, 162 + 16), Rand.Int(124, 204 + 124), true));
                     }
@@ -129,7 +129,7 @@ namespace PlushieUnicorn.Scenes
             if (!_isUniversalItemsAdded)
             {
                 _isUniversalItemsAdded = true;
-                Global.AddUnversalSceneElements(Global.GAME.Scene);
+                Global.AddUniversalSceneElements(Global.GAME.Scene);
             }
 
             Global.RunTracker();

@@ -117,8 +117,8 @@ namespace PlushieUnicorn.Scenes
 			{
 				for (int i = 1; i <= Global.RightHallOfGymAmount; i++)
 				{
-					int iL = Rand.Int(1, 101);
-					if (iL <= 20)
+					int colorRoll = Rand.Int(1, 101);
+					if (colorRoll <= 20)
 						Add<Punicorn>(new Punicorn(Rand.Int(265, 434), Rand.Int(60, 439), true));
 					else
 						Add<Punicorn>(new Punicorn(Rand.Int(265, 434), Rand.Int(60, 439), false));
@@ -142,7 +142,7 @@ namespace PlushieUnicorn.Scenes
 			if (!_isUniversalItemsAdded)
 			{
 				_isUniversalItemsAdded = true;
-				Global.AddUnversalSceneElements(Global.GAME.Scene);
+				Global.AddUniversalSceneElements(Global.GAME.Scene);
 			}
  
 			Global.RunTracker();

@@ -111,8 +111,8 @@ namespace PlushieUnicorn.Scenes
 			{
 				for (int i = 1; i <= Global.RightHallOfGymDownAmount; i++)
 				{
-					int iL = Rand.Int(1, 101);
-					if (iL <= 20)
+					int colorRoll = Rand.Int(1, 101);
+					if (colorRoll <= 20)
 						Add<Punicorn>(new Punicorn(Rand.Int(262, 434), Rand.Int(10, 392), true));
 					else
 						Add<Punicorn>(new Punicorn(Rand.Int(262, 434), Rand.Int(10, 392), false));
@@ -138,7 +138,7 @@ namespace PlushieUnicorn.Scenes
 			if (!_isUniversalItemsAdded)
 			{
 				_isUniversalItemsAdded = true;
-				Global.AddUnversalSceneElements(Global.GAME.Scene);
+				Global.AddUniversalSceneElements(Global.GAME.Scene);
 			}
  
 			Global.RunTracker();

@@ -146,8 +146,8 @@ namespace PlushieUnicorn.Scenes
 						pX = Rand.Int(550, 690);
 						pY = Rand.Int(92, 420);
 					}
-					int iL = Rand.Int(1, 101);
-					if (iL <= 20)
+					int colorRoll = Rand.Int(1, 101);
+					if (colorRoll <= 20)
 						Add<Punicorn>(new Punicorn(pX, pY, true));
 					else
 						Add<Punicorn>(new Punicorn(pX, pY, false));
@@ -186,7 +186,7 @@ namespace PlushieUnicorn.Scenes
 			if (!_isUniversalItemsAdded)
 			{
 				_isUniversalItemsAdded = true;
-				Global.AddUnversalSceneElements(Global.GAME.Scene);
+				Global.AddUniversalSceneElements(Global.GAME.Scene);
 			}
  
 			Global.RunTracker();
