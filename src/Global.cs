@@ -255,6 +255,13 @@ class Global
             else if (spilloutletselector == 2) b = true;
             else if (spilloutletselector == 3) d = true;
         }
+        else if (a == false && c == false && d == false)
+        {
+            int spilloutletselector = Rand.Int(1, 4);
+            if (spilloutletselector == 1) a = true;
+            else if (spilloutletselector == 2) c = true;
+            else if (spilloutletselector == 3) d = true;
+        }
         else if (b == false && c == false && d == false)
         {
             int spilloutletselector = Rand.Int(1, 4);

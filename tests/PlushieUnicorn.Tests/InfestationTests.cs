@@ -57,6 +57,23 @@ namespace PlushieUnicorn.Tests
         }
 
         [Fact]
+        public void AStairsSpillWithOnlyItsSecondNeighbourInfestedCanReachEntry()
+        {
+            bool entryInfested = false;
+            for (int spill = 0; spill < 40 && !entryInfested; spill++)
+            {
+                Play.NewGame();
+                Global.IsStairsPUnicorned = true;
+                Global.StairsAmount = Global.StairsIncrementor - 1;
+                Global.IsRightHallOfGymDownPUnicorned = true;
+
+                Play.Keys(OneCount);
+                entryInfested = Global.IsEntryPUnicorned;
+            }
+            Assert.True(entryInfested);
+        }
+
+        [Fact]
         public void AKilledPunicornLowersItsRoomsCountAndAnEmptyRoomIsNoLongerInfested()
         {
             Play.NewGame();
