@@ -59,11 +59,11 @@ namespace PlushieUnicorn.Utilities
                         // If this is the first itteration of the loop, the current sound is originally called with the string passed to the function
                         if (i != 1)
                         {
-                            // If i is greater than 9, we'll now have to clip off 2 characters instead of just one
-                            if (i.ToString().Length > 1)
-                                sound = sound.TrimEnd(sound[sound.Length - 2]);
+                            // If i is greater than 10, we'll now have to clip off 2 characters instead of just one
+                            if ((i - 1).ToString().Length > 1)
+                                sound = sound.Remove(sound.Length - 2);
                             else
-                                sound = sound.TrimEnd(sound[sound.Length - 1]);
+                                sound = sound.Remove(sound.Length - 1);
                         }
                         // Add the current i iterritor to the sound and try to get it from the sound dictionary. 
                         sound += i.ToString();
@@ -75,19 +75,19 @@ namespace PlushieUnicorn.Utilities
                         if (SoundManager.isSoundEnabled)
                         {
                             if (i == 1)
-                                volume = 1f;
+                                volume *= 1f;
                             else if (i == 2)
-                                volume = .5f;
+                                volume *= .5f;
                             else if (i == 3)
-                                volume = .3f;
+                                volume *= .3f;
                             else if (i == 4)
-                                volume = .1f;
+                                volume *= .1f;
                             else if (i == 5)
-                                volume = .05f;
+                                volume *= .05f;
                             else if (i == 6)
-                                volume = .04f;
+                                volume *= .04f;
                             else if (i >= 7)
-                                volume = .03f;
+                                volume *= .03f;
                             locatedSound.Volume = volume;
                             locatedSound.Play();
                             // Dont play the other sounds, even if the loop still has more to run. 

@@ -58,6 +58,9 @@ namespace PlushieUnicorn.Tests
             Assert.DoesNotContain("sound", silent);
             Assert.Equal(1, Global.GAME.Scene.GetCount<Bullet>());
             Assert.Contains("sound assets/sfx/BulletShot.ogg", Play.Keys("M", "Space"));
+
+            SoundManager.PlayRequestedSound("_click", .5f);
+            Assert.Equal(.5f, SoundManager.sounds["_click"].Volume);
         }
 
         [Fact]
